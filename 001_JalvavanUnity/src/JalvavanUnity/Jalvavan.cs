@@ -32,7 +32,7 @@ namespace JalvavanUnity
             UHLog.SetDebugMode(flag);
         }
 
-        public static void SetUserInfo(string userId, int userType, int gender, int age)
+        public static void SetUserInfo(string userId, int userType = 0, int gender = 0, int age = 0)
         {
             UHDataManager.Get.SetUserInfo(userId, userType, gender, age);
         }

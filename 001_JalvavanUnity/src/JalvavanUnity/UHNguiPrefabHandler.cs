@@ -45,7 +45,7 @@ namespace JalvavanUnity
 		}
 
 		/// <summary>
-		/// Returns null for inactive objects or those of type Null, so no capture is requested for
+		/// Returns null for inactive objects or those of type UNDEFINED, so no capture is requested for
 		/// them.
 		/// </summary>
 		private ObjectInfo GetObjectInfo()
@@ -62,7 +62,7 @@ namespace JalvavanUnity
 			
 			// Only buttons add their target method name to the ID, keeping buttons with the same
 			// name apart.
-			if (ot == UI_OBJECT_TYPE.Button) { 
+			if (ot == UI_OBJECT_TYPE.BUTTON) { 
 				tmp = UHNguiUtil.GetTargetMethodName(gameObject);
 			}
 
@@ -75,7 +75,7 @@ namespace JalvavanUnity
 			
 			//비어있는 오브젝트는 캡쳐한 이미지도 없을 가능성이 매우 높으므로 리턴하지않음 
 			if(gameObject.active) {
-				if(!objInfo.objectType.Equals(UI_OBJECT_TYPE.Null.ToString())) {
+				if(!objInfo.objectType.Equals(UI_OBJECT_TYPE.UNDEFINED.ToString())) {
 					return objInfo;
 				}
 			}

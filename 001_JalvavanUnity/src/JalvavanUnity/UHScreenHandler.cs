@@ -22,7 +22,7 @@ namespace JalvavanUnity
         [HideInInspector]
         public string[] objectIds;
 
-        private string UI_TYPE_NONE = UI_OBJECT_TYPE.NONE.ToString();
+        private string UI_TYPE_NONE = UI_OBJECT_TYPE.UNDEFINED.ToString();
 
         private UHScreenManager manager;
 

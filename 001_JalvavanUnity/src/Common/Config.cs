@@ -1,0 +1,4 @@
+public class Config
+{
+	public static bool isPatchMode = false;
+}
