@@ -1,7 +1,10 @@
 // The scenes, built in code: the objects and components the game binds, a UI camera, and a
 // collider wherever a click or tap should land.
+using System.Collections.Generic;
+using System.Reflection;
 using JalvavanUnity;
 using RaldaVo;
+using TeamManage.Equip;
 using UnityEngine;
 
 public static class Scenes
@@ -9,6 +12,13 @@ public static class Scenes
 	public static void Register()
 	{
 		Engine.scenes["Login"] = Login;
+		Engine.scenes["Combine"] = Combine;
+	}
+
+	// What the editor's serializer does for a private field.
+	static void Bind(object target, string field, object value)
+	{
+		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
 	}
 
 	static GameObject Add(string name, GameObject parent, float x, float y)
@@ -32,13 +42,29 @@ public static class Scenes
 		return Add(name, parent, x, y).AddComponent<T>();
 	}
 
-	static UIButton Button(string name, GameObject parent, float x, float y, MonoBehaviour target, string method)
+	static T Button<T>(string name, GameObject parent, float x, float y, MonoBehaviour target, string method, object parameter = null) where T : UIButton, new()
 	{
 		GameObject go = Add(name, parent, x, y);
 		go.AddComponent<Collider>().bounds = Box(go, 160, 60);
-		UIButton button = go.AddComponent<UIButton>();
-		button.onClick.Add(new EventDelegate(target, method));
+		T button = go.AddComponent<T>();
+		button.onClick.Add(new EventDelegate(target, method, parameter));
 		return button;
+	}
+
+	static UIButton Button(string name, GameObject parent, float x, float y, MonoBehaviour target, string method, object parameter = null)
+	{
+		return Button<UIButton>(name, parent, x, y, target, method, parameter);
+	}
+
+	static T Popup<T>(string name, string ok) where T : MessageBoxUI, new()
+	{
+		GameObject box = Add(name, null, 640, 360);
+		T ui = box.AddComponent<T>();
+		ui.title = Label<UILabel>(name + "Title", box, 0, 100);
+		ui.message = Label<UILabel>(name + "Message", box, 0, 0);
+		Button(ok, box, -100, -100, ui, "OnClickOk");
+		ui.buttonCancel = Button(name + "Cancel", box, 100, -100, ui, "OnClickCancel").gameObject;
+		return ui;
 	}
 
 	static GameObject Screen(string name)
@@ -63,11 +89,8 @@ public static class Scenes
 		channel.AddComponent<UIWidget>();
 		channel.SetActive(false);
 
-		GameObject box = Add("MessageLogoBox", panel, 0, 0);
-		MessageLogoBoxUI boxUI = box.AddComponent<MessageLogoBoxUI>();
-		boxUI.title = Label<UILabel>("Title", box, 0, 100);
-		boxUI.message = Label<UILabel>("Message", box, 0, 0);
-		boxUI.button = Label<UILabel>("Label", Button("Btn_Ok", box, 0, -100, boxUI, "OnClickOk").gameObject, 0, 0);
+		MessageLogoBoxUI box = Popup<MessageLogoBoxUI>("MessageLogoBox", "Btn_Ok");
+		box.button = Label<UILabel>("Label", GameObject.Find("Btn_Ok"), 0, 0);
 
 		GameObject scene = Add("LoginScene", null, 0, 0);
 		LoginSceneUI ui = scene.AddComponent<LoginSceneUI>();
@@ -78,5 +101,89 @@ public static class Scenes
 		UHDevMode devMode = Add("DevMode", null, 0, 0).AddComponent<UHDevMode>();
 		devMode.password = "DEV_MODE_PASSWORD";
 		devMode.showCaptureUI = true;
+	}
+
+	// The user's gear and money are what the game's server hands over at login.
+	public static void Combine()
+	{
+		AppData.Initialize();
+		int[] items = { 101, 102, 103, 104, 105, 107, 106 };
+		List<EquipBase> equips = new List<EquipBase>();
+		for (int i = 0; i < items.Length; i++)
+		{
+			equips.Add(new EquipBase { uniqueID = i + 1, itemID = items[i], playerID = (i == 6) ? 1 : 0 });
+		}
+		Singleton<EquipManager>.Inst.equips = equips;
+		UserBase user = Singleton<UserBase>.Inst;
+		user.AddMoney(E_GAME_MONEY.eGM_POINT, 1000 - user.GetMoney(E_GAME_MONEY.eGM_POINT));
+
+		GameObject panel = Screen("Panel_EquipCombine");
+		EquipCombineUI combine = Add("EquipCombine", panel, 0, 0).AddComponent<EquipCombineUI>();
+		panel.AddComponent<EquipUpgrade>().uiCombine = combine;
+		Label<UILabel>("Label_ClickConbine", combine.gameObject, 0, 300);
+		Label<UILabel>("Label_ClickReset", combine.gameObject, 0, 250);
+		UIButtonEx shop = Button<UIButtonEx>("Btn_Shop", combine.gameObject, -450, -300, combine, "OnClickBuy");
+		shop.label = Label<UILabel>("Label_Shop", shop.gameObject, 0, 0);
+		Bind(combine, "buttonEx_OnShopMove", shop);
+		Bind(combine, "buttonEx_OnCombine", Button<UIButtonEx>("Btn_Combine", combine.gameObject, -250, -300, combine, "OnCombine"));
+		Button("Btn_Reset", combine.gameObject, -50, -300, combine, "OnClickReset");
+
+		GameObject mainGo = Add("CombineMain", panel, -200, 100);
+		EquipCombineMainUI main = combine.uiCombineMain = mainGo.AddComponent<EquipCombineMainUI>();
+		Animation effect = Add("Effect", mainGo, 0, 0).AddComponent<Animation>();
+		effect.clip = Resources.Load("Effect/Combine") as AnimationClip;
+		Bind(main, "animation", effect);
+		Bind(main, "endAniCheck", effect.gameObject.AddComponent<EffectAniCheck>());
+		EquipCombineMainUI.EquipItemUI[] slots = new EquipCombineMainUI.EquipItemUI[3];
+		for (int i = 0; i < 3; i++)
+		{
+			slots[i] = new EquipCombineMainUI.EquipItemUI();
+			Bind(slots[i], "label_NoneSelect", Label<UILabel>("SlotNone" + i, mainGo, 200 * i - 200, 0));
+			Unit.ItemIconUI icon = Label<Unit.ItemIconUI>("SlotIcon" + i, mainGo, 200 * i - 200, 50);
+			icon.icon = icon.gameObject.AddComponent<UISprite>();
+			Bind(slots[i], "unit_ItemIcon", icon);
+			Bind(slots[i], "label_ItemName", Label<UILabel>("SlotName" + i, mainGo, 200 * i - 200, -30));
+			Bind(slots[i], "label_ItemStat", Label<UILabel>("SlotStat" + i, mainGo, 200 * i - 200, -60));
+		}
+		Bind(main, "ui_EquipItems", slots);
+		string[] ranks = { "C", "B", "A", "S" };
+		UIToggle[] toggles = new UIToggle[4];
+		for (int i = 0; i < 4; i++)
+		{
+			toggles[i] = Label<UIToggle>("Rank_" + ranks[i], mainGo, 100 * i - 150, -120);
+		}
+		Bind(main, "toggle_ExpectRanks", toggles);
+		Unit.StringUIs statics = new Unit.StringUIs(9);
+		for (int i = 0; i < 9; i++)
+		{
+			statics.labels[i] = Label<UILabel>("Static" + i, mainGo, 100 * i - 400, 150);
+		}
+		Bind(main, "string_Static", statics);
+
+		GameObject listGo = Add("EquipList", panel, 450, 250);
+		EquipmentConbineListUI list = combine.uiCombineEquipList = listGo.AddComponent<EquipmentConbineListUI>();
+		list.grid = Add("Grid", listGo, 0, 0).AddComponent<UIGrid>();
+		list.item = Add("EquipItem", listGo, 0, 0);
+		list.item.AddComponent<Collider>().bounds = Box(list.item, 200, 50);
+		list.item.AddComponent<UIButton>();
+		Unit.ItemIconUI row = list.item.AddComponent<Unit.ItemIconUI>();
+		row.icon = list.item.AddComponent<UISprite>();
+		row.select = Add("Select", list.item, 0, 0);
+		list.item.SetActive(false);
+		list.filterBox = Add("FilterBox", listGo, -250, -150);
+		list.sortBox = Add("SortBox", listGo, -250, -150);
+		for (int i = 0; i < 3; i++)
+		{
+			Button("Filter_" + (EquipFilterType)i, list.filterBox, 0, -70 * i, list, "OnClickFilter", (EquipFilterType)i);
+			Button("Sort_" + (EquipSortType)(i % 2), list.sortBox, 0, -70 * i, list, "OnClickSort", (EquipSortType)(i % 2));
+		}
+		Button("Btn_Filter", combine.gameObject, 150, -300, list, "OnClickFilterBox");
+		Button("Btn_Sort", combine.gameObject, 350, -300, list, "OnClickSortBox");
+
+		Popup<MessageBoxUI>("MessageBox", "Btn_MsgOk");
+		MessageItemBoxExUI result = Popup<MessageItemBoxExUI>("ItemBox", "Btn_ItemOk");
+		result.icon = Label<Unit.ItemIconUI>("ItemIcon", result.gameObject, 0, 50);
+		result.icon.icon = result.icon.gameObject.AddComponent<UISprite>();
+		Add("ShopPopUp", null, 0, 0).AddComponent<ShopPopUp>();
 	}
 }

@@ -13,7 +13,7 @@ public class LoginTests
 
 	static string Message()
 	{
-		return GameObject.Find("Message").GetComponent<UILabel>().text;
+		return GameObject.Find("MessageLogoBoxMessage").GetComponent<UILabel>().text;
 	}
 
 	// Nobody signed in, no banners, no patching.

@@ -53,10 +53,12 @@ public class UIRect : MonoBehaviour
 
 public class UIWidget : UIRect
 {
+	public Color color = new Color(1, 1, 1);
 }
 
 public class UISprite : UIWidget
 {
+	public string spriteName;
 }
 
 public class UI2DSprite : UIWidget
@@ -93,18 +95,38 @@ public class UIWidgetContainer : MonoBehaviour
 public class UIButton : UIWidgetContainer
 {
 	public List<EventDelegate> onClick = new List<EventDelegate>();
+	public bool isEnabled = true;
 
 	void OnClick()
 	{
-		foreach (EventDelegate del in onClick.ToArray())
+		if (isEnabled)
 		{
-			del.Execute();
+			EventDelegate.Execute(onClick);
 		}
 	}
 }
 
+// Lays its active children out in a column, one cell apart.
 public class UIGrid : UIWidgetContainer
 {
+	public bool repositionNow;
+	public float cellHeight = 60;
+
+	void Update()
+	{
+		if (repositionNow)
+		{
+			repositionNow = false;
+			int n = 0;
+			for (int i = 0; i < transform.childCount; i++)
+			{
+				if (transform.GetChild(i).gameObject.activeSelf)
+				{
+					transform.GetChild(i).localPosition = new Vector3(0, -cellHeight * n++, 0);
+				}
+			}
+		}
+	}
 }
 
 public class UITable : UIWidgetContainer
@@ -117,10 +139,48 @@ public class UIPopupList : UIWidgetContainer
 
 public class UIToggle : UIWidgetContainer
 {
+	public List<EventDelegate> onChange = new List<EventDelegate>();
+	bool mValue;
+
+	public bool value
+	{
+		get { return mValue; }
+		set { Set(value, true); }
+	}
+
+	public void Set(bool state, bool notify)
+	{
+		if (mValue != state)
+		{
+			Debug.Log("[" + name + "] " + (state ? "on" : "off"));
+		}
+		mValue = state;
+		if (notify)
+		{
+			EventDelegate.Execute(onChange);
+		}
+	}
+
+	void OnClick()
+	{
+		value = !mValue;
+	}
 }
 
 public class UIProgressBar : UIWidgetContainer
 {
+	public List<EventDelegate> onChange = new List<EventDelegate>();
+	float mValue;
+
+	public float value
+	{
+		get { return mValue; }
+		set
+		{
+			mValue = value;
+			EventDelegate.Execute(onChange);
+		}
+	}
 }
 
 public class UISlider : UIProgressBar
@@ -135,15 +195,20 @@ public class EventDelegate
 {
 	public MonoBehaviour target;
 	public string methodName;
+	public object parameter;
 
-	public EventDelegate(MonoBehaviour target, string methodName)
+	public EventDelegate(MonoBehaviour target, string methodName, object parameter = null)
 	{
 		this.target = target;
 		this.methodName = methodName;
+		this.parameter = parameter;
 	}
 
-	public void Execute()
+	public static void Execute(List<EventDelegate> list)
 	{
-		Engine.Call(target, methodName);
+		foreach (EventDelegate del in list.ToArray())
+		{
+			Engine.Call(del.target, del.methodName, del.parameter);
+		}
 	}
 }

@@ -24,7 +24,7 @@ namespace UnityEngine
 		public static double time;
 		public static bool quit;
 
-		static int ticks;
+		internal static int ticks;
 		static List<Routine> routines = new List<Routine>();
 
 		public static void Tick(float seconds)
@@ -140,17 +140,98 @@ namespace UnityEngine
 
 		internal static void Destroy(GameObject go)
 		{
+			go.transform.parent = null;
+			while (go.transform.childCount > 0)
+			{
+				Destroy(go.transform.GetChild(0).gameObject);
+			}
 			go.destroyed = true;
 			objects.Remove(go);
 			foreach (Component c in go.components)
 			{
 				c.destroyed = true;
 			}
-			while (go.transform.childCount > 0)
+		}
+
+		// Instantiate: the copy's references into the original point into the copy.
+		internal static GameObject Copy(GameObject original)
+		{
+			Dictionary<object, object> map = new Dictionary<object, object>();
+			GameObject copy = Clone(original, map);
+			foreach (object c in map.Values)
 			{
-				Destroy(go.transform.GetChild(0).gameObject);
-				go.transform.GetChild(0).parent = null;
+				for (Type t = c.GetType(); c is Component && t != typeof(Component); t = t.BaseType)
+				{
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					{
+						f.SetValue(c, Remap(f.GetValue(c), map));
+					}
+				}
 			}
+			return copy;
+		}
+
+		static GameObject Clone(GameObject original, Dictionary<object, object> map)
+		{
+			GameObject copy = new GameObject(original.name);
+			map[original] = copy;
+			map[original.transform] = copy.transform;
+			copy.activeSelf = original.activeSelf;
+			copy.transform.localPosition = original.transform.localPosition;
+			copy.transform.localScale = original.transform.localScale;
+			copy.transform.localEulerAngles = original.transform.localEulerAngles;
+			foreach (Component c in original.components)
+			{
+				if (!(c is Transform))
+				{
+					Component cc = (Component)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, null);
+					cc.gameObject = copy;
+					if (cc is MonoBehaviour mb)
+					{
+						mb.awoken = mb.started = false;
+					}
+					copy.components.Add(cc);
+					map[c] = cc;
+				}
+			}
+			for (int i = 0; i < original.transform.childCount; i++)
+			{
+				Clone(original.transform.GetChild(i).gameObject, map).transform.parent = copy.transform;
+			}
+			return copy;
+		}
+
+		static object Remap(object value, Dictionary<object, object> map)
+		{
+			if (value == null || value is string || value.GetType().IsValueType)
+			{
+				return value;
+			}
+			if (map.TryGetValue(value, out object mapped))
+			{
+				return mapped;
+			}
+			if (value is EventDelegate d)
+			{
+				return new EventDelegate((MonoBehaviour)Remap(d.target, map), d.methodName, d.parameter);
+			}
+			if (value is IList list)
+			{
+				IList copy = value is Array ? Array.CreateInstance(value.GetType().GetElementType(), list.Count) : (IList)Activator.CreateInstance(value.GetType());
+				for (int i = 0; i < list.Count; i++)
+				{
+					if (value is Array)
+					{
+						copy[i] = Remap(list[i], map);
+					}
+					else
+					{
+						copy.Add(Remap(list[i], map));
+					}
+				}
+				return copy;
+			}
+			return value;
 		}
 
 		internal static void Load(string name)

@@ -34,6 +34,11 @@ namespace UnityEngine
 			(obj as GameObject ?? ((Component)obj).gameObject).keep = true;
 		}
 
+		public static T Instantiate<T>(T original) where T : Object
+		{
+			return (T)(Object)Engine.Copy(original as GameObject);
+		}
+
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
 			List<T> found = new List<T>();
@@ -61,7 +66,7 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get; private set; }
-		public bool activeSelf { get; private set; } = true;
+		public bool activeSelf { get; internal set; } = true;
 
 		public bool activeInHierarchy
 		{
@@ -268,6 +273,10 @@ namespace UnityEngine
 	}
 
 	public class HideInInspector : Attribute
+	{
+	}
+
+	public class SerializeField : Attribute
 	{
 	}
 }

@@ -110,6 +110,32 @@ namespace UnityEngine
 		}
 	}
 
+	public struct Color
+	{
+		public float r;
+		public float g;
+		public float b;
+		public float a;
+
+		public Color(float r, float g, float b, float a = 1)
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+
+		public static Color red
+		{
+			get { return new Color(1, 0, 0); }
+		}
+
+		public static Color blue
+		{
+			get { return new Color(0, 0, 1); }
+		}
+	}
+
 	public class Camera : Component
 	{
 		public Vector3 WorldToScreenPoint(Vector3 position)
@@ -123,19 +149,28 @@ namespace UnityEngine
 		}
 	}
 
-	public class Collider : Component
+	// Bounds follow the object: they are kept relative to its position, as a box collider's centre is.
+	public class Bounded : Component
 	{
-		public Bounds bounds;
+		Bounds local;
+
+		public Bounds bounds
+		{
+			get { return new Bounds(transform.position + local.center, local.size); }
+			set { local = new Bounds(value.center - transform.position, value.size); }
+		}
 	}
 
-	public class Collider2D : Component
+	public class Collider : Bounded
 	{
-		public Bounds bounds;
 	}
 
-	public class Renderer : Component
+	public class Collider2D : Bounded
 	{
-		public Bounds bounds;
+	}
+
+	public class Renderer : Bounded
+	{
 	}
 
 	public struct RaycastHit

@@ -19,7 +19,12 @@ public class UserBase
 
 	public void Cash_Add(int cash)
 	{
-		money[E_GAME_MONEY.eGM_CASH] = GetMoney(E_GAME_MONEY.eGM_CASH) + cash;
+		AddMoney(E_GAME_MONEY.eGM_CASH, cash);
+	}
+
+	public void AddMoney(E_GAME_MONEY type, int value)
+	{
+		money[type] = GetMoney(type) + value;
 	}
 
 	public int GetMoney(E_GAME_MONEY type)
