@@ -13,6 +13,7 @@ public static class Scenes
 	{
 		Engine.scenes["Login"] = Login;
 		Engine.scenes["Combine"] = Combine;
+		Engine.scenes["Roster"] = Roster;
 	}
 
 	// What the editor's serializer does for a private field.
@@ -185,5 +186,46 @@ public static class Scenes
 		result.icon = Label<Unit.ItemIconUI>("ItemIcon", result.gameObject, 0, 50);
 		result.icon.icon = result.icon.gameObject.AddComponent<UISprite>();
 		Add("ShopPopUp", null, 0, 0).AddComponent<ShopPopUp>();
+	}
+
+	// Players with none, two and five pieces of gear, one a row.
+	public static void Roster()
+	{
+		AppData.Initialize();
+		int[] owners = { 2, 2, 3, 3, 3, 3, 3 };
+		int[] items = { 101, 104, 102, 103, 105, 106, 108 };
+		Singleton<EquipManager>.Inst.equips = new List<EquipBase>();
+		for (int i = 0; i < items.Length; i++)
+		{
+			Singleton<EquipManager>.Inst.equips.Add(new EquipBase { uniqueID = i + 1, itemID = items[i], playerID = owners[i] });
+		}
+
+		GameObject panel = Screen("Panel_Roster");
+		string[] names = { "Kim", "Lee", "Park" };
+		for (int n = 1; n <= 3; n++)
+		{
+			GameObject row = Add("Row_" + n, panel, 0, 400 - 200 * n);
+			row.AddComponent<Collider>().bounds = Box(row, 1000, 150);
+			PlayerListItem item = row.AddComponent<PlayerListItem>();
+			row.AddComponent<UIButton>().onClick.Add(new EventDelegate(item, "OnClickSelect"));
+			Bind(item, "sprite_select", Label<UISprite>("Select_" + n, row, 0, 0));
+			GameObject.Find("Select_" + n).SetActive(false);
+			Bind(item, "label_noEquip", Label<UILabel>("NoEquip_" + n, row, 200, 0));
+			GameObject[] groups = { Add("GroupA_" + n, row, 216, 0), Add("GroupB_" + n, row, 216, -30) };
+			EnchantEquipItem[] icons = new EnchantEquipItem[6];
+			for (int i = 0; i < 6; i++)
+			{
+				icons[i] = Label<EnchantEquipItem>("Icon_" + n + "_" + i, groups[i / 3], 60 * (i % 3), 0);
+				icons[i].sprite_icon = icons[i].gameObject.AddComponent<UISprite>();
+				icons[i].label_grade = Label<UILabel>("Grade_" + n + "_" + i, icons[i].gameObject, 0, -20);
+			}
+			Bind(item, "equipmentGroup", groups);
+			Bind(item, "equipmentItem", icons);
+			PlayerBaseUI card = Label<PlayerBaseUI>("Card_" + n, row, -300, 0);
+			card.label_name = Label<UILabel>("Name_" + n, card.gameObject, 0, -50);
+			card.sprite_card = card.gameObject.AddComponent<UISprite>();
+			Bind(item, "unit_PlayerBase", card);
+			item.Apply(new PlayerBase { uniqueID = n, name = names[n - 1], cardIcon = "card_" + names[n - 1] });
+		}
 	}
 }

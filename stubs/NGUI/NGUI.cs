@@ -58,7 +58,18 @@ public class UIWidget : UIRect
 
 public class UISprite : UIWidget
 {
-	public string spriteName;
+	public Object atlas;
+	string mSpriteName;
+
+	public string spriteName
+	{
+		get { return mSpriteName; }
+		set
+		{
+			mSpriteName = value;
+			Debug.Log("[" + name + "] sprite " + value);
+		}
+	}
 }
 
 public class UI2DSprite : UIWidget

@@ -38,8 +38,10 @@ namespace UnityEngine
 					return new TextAsset { name = name, text = File.ReadAllText(files[0]) };
 				case ".anim":
 					return new AnimationClip { name = name };
-				default:
+				case ".wav":
 					return new AudioClip { name = name };
+				default:
+					return new Object { name = name };
 			}
 		}
 	}

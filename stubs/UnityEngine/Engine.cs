@@ -325,5 +325,10 @@ namespace UnityEngine
 		{
 			Console.WriteLine(message);
 		}
+
+		public static void LogErrorFormat(string format, params object[] args)
+		{
+			Console.WriteLine(format, args);
+		}
 	}
 }
