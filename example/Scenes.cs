@@ -14,6 +14,7 @@ public static class Scenes
 		Engine.scenes["Login"] = Login;
 		Engine.scenes["Combine"] = Combine;
 		Engine.scenes["Roster"] = Roster;
+		Engine.scenes["Stadium"] = Stadium;
 	}
 
 	// What the editor's serializer does for a private field.
@@ -227,5 +228,51 @@ public static class Scenes
 			Bind(item, "unit_PlayerBase", card);
 			item.Apply(new PlayerBase { uniqueID = n, name = names[n - 1], cardIcon = "card_" + names[n - 1] });
 		}
+	}
+
+	public static void Stadium()
+	{
+		GameObject panel = Screen("Panel_Stadium");
+		StadiumViewer viewer = Add("StadiumViewer", null, 0, 0).AddComponent<StadiumViewer>();
+		viewer.main = Add("Main", panel, 0, 0);
+		viewer.grid = Add("Grid", viewer.main, -400, 250).AddComponent<UIGrid>();
+		viewer.item = Add("StadiumItem", viewer.main, 0, 0);
+		viewer.item.AddComponent<Collider>().bounds = Box(viewer.item, 300, 50);
+		StadiumViewerItem item = viewer.item.AddComponent<StadiumViewerItem>();
+		item.label_name = Label<UILabel>("Name", viewer.item, 0, 0);
+		item.label_ID = Label<UILabel>("ID", viewer.item, -120, 0);
+		viewer.item.SetActive(false);
+		string[] quality = { "H", "M", "L" };
+		viewer.graphicBG = new UISprite[3];
+		for (int i = 0; i < 3; i++)
+		{
+			viewer.graphicBG[i] = Button("Btn_" + quality[i], viewer.main, 200 * i, -250, viewer, "OnClick_" + quality[i]).gameObject.AddComponent<UISprite>();
+		}
+		Button("Btn_Back", viewer.main, 500, -250, viewer, "OnClick_Back");
+
+		viewer.ingame = Add("InGame", panel, 0, 0);
+		Button("Btn_Menu", viewer.ingame, 500, 300, viewer, "OnClick_Menu");
+		viewer.camList = Add("CamList", viewer.ingame, 0, 0);
+		viewer.grid_IG = Add("GridCam", viewer.camList, -400, 250).AddComponent<UIGrid>();
+		viewer.item_IG = Add("CamItem", viewer.camList, 0, 0);
+		viewer.item_IG.AddComponent<Collider>().bounds = Box(viewer.item_IG, 300, 50);
+		viewer.item_IG.AddComponent<StadiumViewerCamItem>().label_name = Label<UILabel>("CamName", viewer.item_IG, 0, 0);
+		viewer.item_IG.SetActive(false);
+		viewer.toggle = Label<UIToggle>("Toggle_Cam", viewer.ingame, 100, 300);
+		viewer.toggle.gameObject.AddComponent<Collider>().bounds = Box(viewer.toggle.gameObject, 160, 60);
+		viewer.toggle.onChange.Add(new EventDelegate(viewer, "Toggle_UI_Active", viewer.toggle));
+		UIToggle colorToggle = Label<UIToggle>("Toggle_Color", viewer.ingame, 300, 300);
+		colorToggle.gameObject.AddComponent<Collider>().bounds = Box(colorToggle.gameObject, 160, 60);
+		colorToggle.onChange.Add(new EventDelegate(viewer, "Toggle_Color_Active", colorToggle));
+		viewer.colorBlend = Add("ColorBlend", viewer.ingame, 0, -200);
+		UISlider slider = Label<UISlider>("Slider", viewer.colorBlend, 0, 0);
+		slider.onChange.Add(new EventDelegate(viewer, "OnValueChange", slider));
+		viewer.blend = Label<UILabel>("Blend", viewer.colorBlend, 300, 0);
+		viewer.colorBlend.SetActive(false);
+
+		viewer.gameCamera = Add("GameCamera", null, 0, 0);
+		viewer.gameCamera.AddComponent<Camera>();
+		viewer.batter = Add("BatterModel", null, 0, 0);
+		viewer.pitcher = Add("PitcherModel", null, 0, 0);
 	}
 }

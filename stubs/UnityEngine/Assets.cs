@@ -1,4 +1,5 @@
-// Stand-in for the engine's assets: Resources.Load reads Resources/<path>.* beside the program.
+// Stand-in for the engine's assets: Resources.Load reads Resources/<path>.* beside the program
+// (a blank .prefab is an empty object kept out of the scene until it is instantiated).
 // An animation clip plays for its length in tick time; sound is the device's, so an AudioSource
 // only keeps what it was told to play.
 using System;
@@ -38,6 +39,10 @@ namespace UnityEngine
 					return new TextAsset { name = name, text = File.ReadAllText(files[0]) };
 				case ".anim":
 					return new AnimationClip { name = name };
+				case ".prefab":
+					GameObject asset = new GameObject(name);
+					Engine.objects.Remove(asset);
+					return asset;
 				case ".wav":
 					return new AudioClip { name = name };
 				default:

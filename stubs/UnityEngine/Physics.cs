@@ -138,6 +138,10 @@ namespace UnityEngine
 
 	public class Camera : Component
 	{
+		public float fieldOfView = 60;
+		public float nearClipPlane = 0.3f;
+		public float farClipPlane = 1000;
+
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
 			return position;

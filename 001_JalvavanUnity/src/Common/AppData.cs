@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 // The tables: Resources/Table/<Name>.txt, tab-separated, a header line, one row a line.
@@ -35,6 +36,17 @@ public class AppData
 		foreach (string[] r in Rows("ItemMix"))
 		{
 			ItemMixTBL.datas[int.Parse(r[0])] = new itemMixGuaranteed { grade = Array.ConvertAll(r[1].Split(','), f => f == "1"), money = int.Parse(r[2]), cash = int.Parse(r[3]) };
+		}
+
+		foreach (string[] r in Rows("Stadium"))
+		{
+			StadiumTBL.datas[int.Parse(r[0])] = new StadiumData { uID = int.Parse(r[0]), name = r[1], regionName = r[2], model = r[3], isUsed = r[4] == "1" };
+		}
+
+		foreach (string[] r in Rows("CameraData"))
+		{
+			float[] v = Array.ConvertAll(r[3].Split(','), f => float.Parse(f, CultureInfo.InvariantCulture));
+			CameraDataTBL.datas[int.Parse(r[0])] = new CameraData { type = (CameraType)Enum.Parse(typeof(CameraType), r[1]), level = (CameraLevel)Enum.Parse(typeof(CameraLevel), r[2]), position = new Vector3(v[0], v[1], v[2]), rotation = new Vector3(v[3], v[4], v[5]), fov = v[6], near = v[7], far = v[8], animationClip = (r.Length > 4) ? r[4] : string.Empty };
 		}
 	}
 
