@@ -15,6 +15,7 @@ public static class Scenes
 		Engine.scenes["Combine"] = Combine;
 		Engine.scenes["Roster"] = Roster;
 		Engine.scenes["Stadium"] = Stadium;
+		Engine.scenes["Match"] = Match;
 	}
 
 	// What the editor's serializer does for a private field.
@@ -274,5 +275,17 @@ public static class Scenes
 		viewer.gameCamera.AddComponent<Camera>();
 		viewer.batter = Add("BatterModel", null, 0, 0);
 		viewer.pitcher = Add("PitcherModel", null, 0, 0);
+	}
+
+	// A batter and runners on all three bases, and the developer hooks.
+	public static void Match()
+	{
+		string[] names = { "Batter", "Runner1B", "Runner2B", "Runner3B" };
+		for (int i = 0; i < 4; i++)
+		{
+			Add(names[i], null, 0, 0).AddComponent<Match.Player>().playerRole = (Match.E_PLAYER_POSITION)i;
+		}
+		Add("DevRunner", null, 0, 0).AddComponent<DevRunner>();
+		Add("BatterTest", null, 0, 0).AddComponent<PlayerBatterTest>();
 	}
 }
