@@ -13,17 +13,13 @@ namespace RaldaVo
         public List<KeyValuePair<ScreenInfo, ObjectInfo>> captures = new List<KeyValuePair<ScreenInfo, ObjectInfo>>();
         public bool isEnded;
 
-        private List<UHScreenManager> screenManagers = new List<UHScreenManager>();
-
         public void AddScreenManager(UHScreenManager manager)
         {
-            screenManagers.Add(manager);
             manager.SetScreenData(string.Empty, true);
         }
 
         public void RemoveScreenManager(UHScreenManager manager)
         {
-            screenManagers.Remove(manager);
             if (currentScreen == manager.GetScreenInfo())
             {
                 currentScreen = null;
