@@ -46,6 +46,7 @@ public class CombineTests
 		Host.Run("click Btn_Combine");
 		Assert.Equal("Combine for 20 cash and 400 gold?", Text("MessageBoxMessage"));
 		Host.Run("click Btn_MsgOk", "wait 0.1");
+		Assert.False(GameObject.Find("CombineMain").GetComponent<EquipCombineMainUI>().isEffectPlay);
 		EquipBase made = Singleton<EquipManager>.Inst.equips.Last();
 		Assert.Equal(8, made.uniqueID);
 		Assert.InRange(made.equipData.grade, 0, 1);
@@ -75,6 +76,10 @@ public class CombineTests
 		Assert.Equal("----", Ranks());
 		Assert.False(CombineEnabled());
 		Assert.NotNull(GameObject.Find("SlotNone0"));
+
+		Host.Run("call CombineMain OnSelectEquip 102", "call CombineMain OnSelectEquip 103");
+		Assert.Equal(new[] { "Batting Goggles", "Batting Spikes" }, new[] { Text("SlotName0"), Text("SlotName1") });
+		Assert.NotNull(GameObject.Find("SlotNone2"));
 	}
 
 	[Fact]

@@ -194,6 +194,8 @@ public class EquipCombineMainUI : UIBase
 	
 	public void OnEndCombinePlay()
 	{
+		this.isEffectPlay = false;
+
 		// 장비 조합 메시지 팝업 //
 		if (equipData != null)
 		{
@@ -233,7 +235,7 @@ public class EquipCombineMainUI : UIBase
 		
 		for (int i = 0; i < ui_EquipItems.Length; i++)
 		{
-			if (!ui_EquipItems[i].isSelected)
+			if (ui_EquipItems[i].isSelected)
 			{
 				SetEquipItem(i, itemID);
 				return;

@@ -18,7 +18,7 @@ public class PlayerBatterTest : MonoBehaviour
 		if (batter != null)
 		{
 			batter.Reset();
-			Singleton<GameGlobal>.Inst.playerMgr.runnerMgr.SetSituation(batter.playerRole, 0, 0, false);
+			Singleton<GameGlobal>.Inst.playerMgr.runnerMgr.SetSituation(batter.playerRole, nSituationType, nSituationDetailType, bSituation);
 		}
 
 

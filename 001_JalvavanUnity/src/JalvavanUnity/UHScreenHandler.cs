@@ -164,7 +164,10 @@ namespace JalvavanUnity
             if (manager != null)
             {
                 manager.Remove();
-                UHMainManager.Get.SessionMgr.RefreshScreenData();
+                if (UHMainManager.Get != null && UHMainManager.Get.SessionMgr != null)
+                {
+                    UHMainManager.Get.SessionMgr.RefreshScreenData();
+                }
             }
         }
     }
