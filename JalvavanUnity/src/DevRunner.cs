@@ -81,21 +81,21 @@ public class DevRunner : MonoBehaviour
 
 	public void SetHalfway(int nBase)
 	{
-		bool bSteal = false;
+		bool bHalfway = false;
 
 		if (nBase == 1)
 		{
-			bSteal = bHalfway1B;
+			bHalfway = bHalfway1B;
 		}
 
 		if (nBase == 2)
 		{
-			bSteal = bHalfway2B;
+			bHalfway = bHalfway2B;
 		}
 
 		if (nBase == 3)
 		{
-			bSteal = bHalfway3B;
+			bHalfway = bHalfway3B;
 		}
 	}
 

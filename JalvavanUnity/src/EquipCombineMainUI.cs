@@ -35,7 +35,7 @@ public class EquipCombineMainUI : UIBase
 		/// <summary>
 		/// True when the "none selected" label is showing, i.e. the slot is empty and free to fill.
 		/// </summary>
-		public bool isSelected
+		public bool isEmpty
 		{
 			get
 			{
@@ -235,7 +235,7 @@ public class EquipCombineMainUI : UIBase
 		
 		for (int i = 0; i < ui_EquipItems.Length; i++)
 		{
-			if (ui_EquipItems[i].isSelected)
+			if (ui_EquipItems[i].isEmpty)
 			{
 				SetEquipItem(i, itemID);
 				return;

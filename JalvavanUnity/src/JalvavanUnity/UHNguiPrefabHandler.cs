@@ -26,10 +26,10 @@ namespace JalvavanUnity
 		{
 			Debug.Log("[UHNguiPrefabHandler] init 1");
 			if (null != transform.parent) {
-				UHScreenHandler tmp = transform.parent.GetComponent<UHScreenHandler>();
-				if (null != tmp) {
+				UHScreenHandler screenHandler = transform.parent.GetComponent<UHScreenHandler>();
+				if (null != screenHandler) {
 					Debug.Log("[UHNguiPrefabHandler] init 2 ");
-					UHScreenManager sm = tmp.GetScreenManager();
+					UHScreenManager sm = screenHandler.GetScreenManager();
 					if (null != sm) {
 						Debug.Log("[UHNguiPrefabHandler] init 3 ");
 						ScreenInfo si = sm.GetScreenInfo();
@@ -58,19 +58,19 @@ namespace JalvavanUnity
 			
 			objInfo.objectType = ot.ToString();
 			
-			string tmp = string.Empty;
+			string targetMethodName = string.Empty;
 			
 			// Only buttons add their target method name to the ID, keeping buttons with the same
 			// name apart.
 			if (ot == UI_OBJECT_TYPE.BUTTON) { 
-				tmp = UHNguiUtil.GetTargetMethodName(gameObject);
+				targetMethodName = UHNguiUtil.GetTargetMethodName(gameObject);
 			}
 
 			string parentName = (null != gameObject.transform.parent) ? gameObject.transform.parent.name : string.Empty;
 			
 			// ID is built from type, name, parent name and scene name, so renaming any of them
 			// changes the ID.
-			objInfo.objectId = RaldaVo.UHUtil.GetObjectID(objInfo.objectType, objectName, parentName, Application.loadedLevelName, tmp);
+			objInfo.objectId = RaldaVo.UHUtil.GetObjectID(objInfo.objectType, objectName, parentName, Application.loadedLevelName, targetMethodName);
 			objInfo.rect = rect;
 			
 			//비어있는 오브젝트는 캡쳐한 이미지도 없을 가능성이 매우 높으므로 리턴하지않음 
