@@ -331,10 +331,10 @@ public class EquipCombineMainUI : UIBase
 	private void SetExpectRank(int min, int max)
 	{
 		int i = 0;
-		toggle_ExpectRanks[i++].Set(((min <= 0 && 0 <= max) ? true : false), true);
-		toggle_ExpectRanks[i++].Set(((min <= 1 && 1 <= max) ? true : false), true);
-		toggle_ExpectRanks[i++].Set(((min <= 2 && 2 <= max) ? true : false), true);
-		toggle_ExpectRanks[i++].Set(((min <= 3 && 3 <= max) ? true : false), true);
+		toggle_ExpectRanks[i++].Set(min <= 0 && 0 <= max, true);
+		toggle_ExpectRanks[i++].Set(min <= 1 && 1 <= max, true);
+		toggle_ExpectRanks[i++].Set(min <= 2 && 2 <= max, true);
+		toggle_ExpectRanks[i++].Set(min <= 3 && 3 <= max, true);
 	}
 	
 	private void ResetExpentRank()

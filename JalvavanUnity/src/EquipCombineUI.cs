@@ -216,7 +216,6 @@ public class EquipCombineUI : UIBase
 			// Only point money is checked here; cash is only shown in the confirmation.
 			if (needMoney > Singleton<UserBase>.Inst.GetMoney(E_GAME_MONEY.eGM_POINT))
 			{
-				MsgType msgType = MsgType.OkCancel;
 				if (goldShopCallback == null)
 				{
 					goldShopCallback = Manage.App.CallBackMsg.OnChangeGoldShopScene;
@@ -224,7 +223,7 @@ public class EquipCombineUI : UIBase
 
 				// Short on funds: confirming takes the player to the gold shop instead of
 				// combining.
-				MessageBoxUI.Open(msgType, goldShopCallback, NotiType.Question, 0, 900306, 0, 0);
+				MessageBoxUI.Open(MsgType.OkCancel, goldShopCallback, NotiType.Question, 0, 900306, 0, 0);
 			}
 			else
 			{

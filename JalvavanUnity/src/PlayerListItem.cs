@@ -100,15 +100,14 @@ public class PlayerListItem : UIBase
 			// are not shown.
 			for (int i = 0; i < this.equipmentItem.Length; i++)
 			{
-				int j = i;
-				if (listEquipment.Count > j)
+				if (listEquipment.Count > i)
 				{
-					UIUtil.SetActive(this.equipmentItem[j], true);
-					this.equipmentItem[j].SettingEquipIcon(this.GetIconSprite((EquipType)listEquipment[j].equipData.equipType), listEquipment[j].equipData.grade);
+					UIUtil.SetActive(this.equipmentItem[i], true);
+					this.equipmentItem[i].SettingEquipIcon(this.GetIconSprite((EquipType)listEquipment[i].equipData.equipType), listEquipment[i].equipData.grade);
 				}
 				else
 				{
-					UIUtil.SetActive(this.equipmentItem[j], false);
+					UIUtil.SetActive(this.equipmentItem[i], false);
 				}
 			}
 		}
@@ -120,7 +119,7 @@ public class PlayerListItem : UIBase
 		{
 			// Rows match by uniqueID, so a different instance of the same player still counts as
 			// selected.
-			this.isSelect = (selectPlayerBase.uniqueID != this.playerBase.uniqueID) ? false : true;
+			this.isSelect = selectPlayerBase.uniqueID == this.playerBase.uniqueID;
 		}
 		else
 		{
